@@ -12,6 +12,6 @@ namespace FbNetExternalEngineManaged.Execution
         /// </summary>
         /// <param name="outputs">Output arguments to set.</param>
         /// <returns><see langword="true"/> if row has been set.</returns>
-        bool SetNext(Argument[] outputs);
+        bool SetNext(Interop.Argument[] outputs);
     }
 }

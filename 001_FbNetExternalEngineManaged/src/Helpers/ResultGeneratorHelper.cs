@@ -7,7 +7,7 @@ namespace FbNetExternalEngineManaged.Helpers
 {
     internal static class ResultGeneratorHelper
     {
-        public static bool SetNext(System.Collections.IEnumerator enumerator, Argument[] _outputs)
+        public static bool SetNext(System.Collections.IEnumerator enumerator, Interop.Argument[] _outputs)
         {
             if (!enumerator.MoveNext())
             {

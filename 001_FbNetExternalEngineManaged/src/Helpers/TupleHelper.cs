@@ -1,3 +1,5 @@
+using System.Runtime.CompilerServices;
+
 namespace FbNetExternalEngineManaged.Helpers;
 
 /// <summary>
@@ -10,6 +12,18 @@ internal static class TupleHelper
     /// the rest.
     /// </summary>
     private const int SingleTupleMaxSize = 7;
+
+    public static bool IsTuple(Type type) => type.IsGenericType && typeof(ITuple).IsAssignableFrom(type);
+
+    public static int GetSize(Type tuple) => GetTupleTypes(tuple).Length;
+
+    /// <summary>
+    /// The index counts past the seventh element through the nested rest, as GetTupleTypes does.
+    /// </summary>
+    public static (Type, object?) GetItemValue(int index, object tuple)
+    {
+        return (GetTupleTypes(tuple.GetType())[index], ((ITuple)tuple)[index]);
+    }
 
     public static Type[] GetTupleTypes(Type tuple)
     {

@@ -25,7 +25,7 @@ namespace FbNetExternalEngineManaged.Execution.AppDomains
         /// </summary>
         /// <param name="_outputs">Output arguments to set.</param>
         /// <returns><see langword="true"/> if row has been set.</returns>
-        public bool SetNext(Argument[] _outputs)
+        public bool SetNext(Interop.Argument[] _outputs)
         {
             // Each call advances the user's enumerator inside its own domain.
             return ResultGeneratorHelper.SetNext(_enumerator, _outputs);
