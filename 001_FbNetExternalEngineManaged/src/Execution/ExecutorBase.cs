@@ -63,7 +63,7 @@ public abstract class ExecutorBase<TMethodResult, TPluginResult, TInvoker>
                 {
                     (string moduleName, string typeName, string methodName) = EntryPointHelper.Parse(entryPoint);
                     string path = LocationHelper.ResolveAssemblyPath(moduleName);
-                    var assembly = AssemblyLoader.LoadAssembly(path);
+                    var assembly = Helpers.AssemblyLoader.LoadAssembly(path);
 
                     // If parsing, loading or lookup throws, nothing is cached, and the next call
                     // tries again.

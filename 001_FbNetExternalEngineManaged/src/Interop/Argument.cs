@@ -289,10 +289,9 @@ namespace FbNetExternalEngineManaged.Interop
 
             switch (length)
             {
-                // The range check uses the unscaled value, not sresult.
-                case 2: EnsureDecimal(value, Int16.MinValue, Int16.MaxValue); Marshal.WriteInt16(ptr, (short)sresult); break;
-                case 4: EnsureDecimal(value, Int32.MinValue, Int32.MaxValue); Marshal.WriteInt32(ptr, (int)sresult); break;
-                case 8: EnsureDecimal(value, Int64.MinValue, Int64.MaxValue); Marshal.WriteInt64(ptr, (long)sresult); break;
+                case 2: EnsureDecimal(sresult, Int16.MinValue, Int16.MaxValue); Marshal.WriteInt16(ptr, (short)sresult); break;
+                case 4: EnsureDecimal(sresult, Int32.MinValue, Int32.MaxValue); Marshal.WriteInt32(ptr, (int)sresult); break;
+                case 8: EnsureDecimal(sresult, Int64.MinValue, Int64.MaxValue); Marshal.WriteInt64(ptr, (long)sresult); break;
                 default:
                     throw new ArgumentException($"Unknown size '{length}' for decimal value.");
             }
