@@ -39,4 +39,16 @@ public class InteropTests
 
         Assert.Throws<ArgumentException>(() => argument[typeof(decimal?)] = 400m);
     }
+
+    [Fact]
+    public void ValueUnderANullIndicatorIsReadAsNull()
+    {
+        var buffer = GC.AllocateArray<byte>(10, pinned: true);
+        var p = Marshal.UnsafeAddrOfPinnedArrayElement(buffer, 0);
+        buffer[8] = 0xFF;
+        var argument = new Interop.Argument(p, p + 8, 8, 0);
+
+        Assert.Null(argument[typeof(int?)]);
+        Assert.Null(argument[typeof(DateTime?)]);
+    }
 }

@@ -80,19 +80,19 @@ namespace FbNetExternalEngineManaged.Interop
 
         private int? AsInt32
         {
-            get => GetValue(() => Marshal.ReadInt32(_valuePtr));
+            get => GetValue<int?>(() => Marshal.ReadInt32(_valuePtr));
             set => SetValue(value, v => Marshal.WriteInt32(_valuePtr, v.Value));
         }
 
         private short? AsInt16
         {
-            get => GetValue(() => Marshal.ReadInt16(_valuePtr));
+            get => GetValue<short?>(() => Marshal.ReadInt16(_valuePtr));
             set => SetValue(value, v => Marshal.WriteInt16(_valuePtr, v.Value));
         }
 
         private long? AsInt64
         {
-            get => GetValue(() => Marshal.ReadInt64(_valuePtr));
+            get => GetValue<long?>(() => Marshal.ReadInt64(_valuePtr));
             set => SetValue(value, v => Marshal.WriteInt64(_valuePtr, v.Value));
         }
 
@@ -104,19 +104,19 @@ namespace FbNetExternalEngineManaged.Interop
 
         private DateTime? AsDateTime
         {
-            get => GetValue(() => ReadDateTime(_valuePtr));
+            get => GetValue<DateTime?>(() => ReadDateTime(_valuePtr));
             set => SetValue(value, v => WriteDateTime(_valuePtr, v.Value));
         }
 
         private TimeSpan? AsTimeSpan
         {
-            get => GetValue(() => ReadTimeSpan(_valuePtr));
+            get => GetValue<TimeSpan?>(() => ReadTimeSpan(_valuePtr));
             set => SetValue(value, v => WriteTimeSpan(_valuePtr, v.Value));
         }
 
         private bool? AsBoolean
         {
-            get => GetValue(() => Convert.ToBoolean(Marshal.ReadByte(_valuePtr)));
+            get => GetValue<bool?>(() => Convert.ToBoolean(Marshal.ReadByte(_valuePtr)));
             // This reads value rather than the lambda's v; both are the same non-null bool at this
             // point, so the result is unchanged.
             set => SetValue(value, v => Marshal.WriteByte(_valuePtr, Convert.ToByte(value.Value)));
@@ -124,19 +124,19 @@ namespace FbNetExternalEngineManaged.Interop
 
         private float? AsSingle
         {
-            get => GetValue(() => ReadSingle(_valuePtr));
+            get => GetValue<float?>(() => ReadSingle(_valuePtr));
             set => SetValue(value, v => WriteSingle(_valuePtr, v.Value));
         }
 
         private double? AsDouble
         {
-            get => GetValue(() => ReadDouble(_valuePtr));
+            get => GetValue<double?>(() => ReadDouble(_valuePtr));
             set => SetValue(value, v => WriteDouble(_valuePtr, v.Value));
         }
 
         private decimal? AsDecimal
         {
-            get => GetValue(() => ReadDecimal(_valuePtr, _length, _scale));
+            get => GetValue<decimal?>(() => ReadDecimal(_valuePtr, _length, _scale));
             set => SetValue(value, v => WriteDecimal(_valuePtr, v.Value, _length, _scale));
         }
 
