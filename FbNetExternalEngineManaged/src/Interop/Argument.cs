@@ -117,9 +117,7 @@ namespace FbNetExternalEngineManaged.Interop
         private bool? AsBoolean
         {
             get => GetValue<bool?>(() => Convert.ToBoolean(Marshal.ReadByte(_valuePtr)));
-            // This reads value rather than the lambda's v; both are the same non-null bool at this
-            // point, so the result is unchanged.
-            set => SetValue(value, v => Marshal.WriteByte(_valuePtr, Convert.ToByte(value.Value)));
+            set => SetValue(value, v => Marshal.WriteByte(_valuePtr, Convert.ToByte(v.Value)));
         }
 
         private float? AsSingle
@@ -246,7 +244,7 @@ namespace FbNetExternalEngineManaged.Interop
 
         private static void WriteSingle(IntPtr ptr, float value)
         {
-            var data = BitConverter.GetBytes((float)value);
+            var data = BitConverter.GetBytes(value);
             Marshal.Copy(data, 0, ptr, data.Length);
         }
 
@@ -259,7 +257,7 @@ namespace FbNetExternalEngineManaged.Interop
 
         private static void WriteDouble(IntPtr ptr, double value)
         {
-            var data = BitConverter.GetBytes((double)value);
+            var data = BitConverter.GetBytes(value);
             Marshal.Copy(data, 0, ptr, data.Length);
         }
 
@@ -272,7 +270,7 @@ namespace FbNetExternalEngineManaged.Interop
             {
                 // The length gives the width of the scaled integer in bytes; any other width is
                 // rejected.
-                case 2: return (short)Marshal.ReadInt16(ptr) / divider;
+                case 2: return Marshal.ReadInt16(ptr) / divider;
                 case 4: return Marshal.ReadInt32(ptr) / divider;
                 case 8: return Marshal.ReadInt64(ptr) / divider;
                 default:
@@ -282,16 +280,15 @@ namespace FbNetExternalEngineManaged.Interop
 
         private static void WriteDecimal(IntPtr ptr, decimal value, int length, int scale)
         {
-            // Despite its name, this is also 10^-scale, so multiplying turns 123.45 at scale -2
-            // into 12345.
+            // This is 10^-scale, so multiplying turns 123.45 at scale -2 into 12345.
             var multiplier = (decimal)Math.Pow(10, -scale);
-            var sresult = value * multiplier;
+            var scaled = value * multiplier;
 
             switch (length)
             {
-                case 2: EnsureDecimal(sresult, Int16.MinValue, Int16.MaxValue); Marshal.WriteInt16(ptr, (short)sresult); break;
-                case 4: EnsureDecimal(sresult, Int32.MinValue, Int32.MaxValue); Marshal.WriteInt32(ptr, (int)sresult); break;
-                case 8: EnsureDecimal(sresult, Int64.MinValue, Int64.MaxValue); Marshal.WriteInt64(ptr, (long)sresult); break;
+                case 2: EnsureDecimal(scaled, Int16.MinValue, Int16.MaxValue); Marshal.WriteInt16(ptr, (short)scaled); break;
+                case 4: EnsureDecimal(scaled, Int32.MinValue, Int32.MaxValue); Marshal.WriteInt32(ptr, (int)scaled); break;
+                case 8: EnsureDecimal(scaled, Int64.MinValue, Int64.MaxValue); Marshal.WriteInt64(ptr, (long)scaled); break;
                 default:
                     throw new ArgumentException($"Unknown size '{length}' for decimal value.");
             }
