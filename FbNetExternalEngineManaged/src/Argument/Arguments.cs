@@ -196,10 +196,10 @@ public sealed class Arguments
 
     private unsafe void WriteTimeSpan(in MessageMeta.Value meta, TimeSpan value) => WriteTimeSpan(_msg, meta.ValueOffset, value);
 
-    private static unsafe void WriteTimeSpan(in void* source, int offset, TimeSpan value)
+    private static unsafe void WriteTimeSpan(in void* destination, int offset, TimeSpan value)
     {
         int encoded = TypeEncoder.EncodeTime(value);
-        Write(source, offset, encoded);
+        Write(destination, offset, encoded);
     }
 
     private unsafe bool ReadBoolean(in MessageMeta.Value meta)
@@ -306,10 +306,10 @@ public sealed class Arguments
     }
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
-    private static unsafe void Write<T>(in void* source, int offset, T value)
+    private static unsafe void Write<T>(in void* destination, int offset, T value)
         where T: struct
     {
-        Unsafe.WriteUnaligned<T>(Unsafe.Add<byte>(source, offset), value);
+        Unsafe.WriteUnaligned<T>(Unsafe.Add<byte>(destination, offset), value);
     }
 
     /// <summary>
@@ -326,6 +326,6 @@ public sealed class Arguments
     internal static void CheckDecimalRange(decimal value, decimal low, decimal high)
     {
         if (value < low || value > high)
-            throw new ArgumentException($"The decimal value will not fit database type.");
+            throw new ArgumentException("The decimal value will not fit database type.");
     }
 }
