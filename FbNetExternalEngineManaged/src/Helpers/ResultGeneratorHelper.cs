@@ -7,7 +7,7 @@ namespace FbNetExternalEngineManaged.Helpers
 {
     internal static class ResultGeneratorHelper
     {
-        public static bool SetNext(System.Collections.IEnumerator enumerator, Interop.Argument[] _outputs)
+        public static bool SetNext(System.Collections.IEnumerator enumerator, Interop.Argument[] outputs)
         {
             if (!enumerator.MoveNext())
             {
@@ -15,11 +15,11 @@ namespace FbNetExternalEngineManaged.Helpers
             }
 
             // Output positions map one-to-one to tuple item positions of the current element.
-            for (var i = 0; i < _outputs.Count(); i++)
+            for (var i = 0; i < outputs.Count(); i++)
             {
                 var (type, value) = TupleHelper.GetItemValue(i, enumerator.Current);
 
-                _outputs[i][type] = value;
+                outputs[i][type] = value;
             }
 
             return true;

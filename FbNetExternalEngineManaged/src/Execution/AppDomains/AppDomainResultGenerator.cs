@@ -5,7 +5,7 @@ using FbNetExternalEngineManaged.Interop;
 namespace FbNetExternalEngineManaged.Execution.AppDomains
 {
     /// <summary>
-    /// Resutl generator for AppDomain operations.
+    /// Result generator for AppDomain operations.
     /// </summary>
     public class AppDomainResultGenerator : System.MarshalByRefObject, IResultGenerator
     {
@@ -23,12 +23,12 @@ namespace FbNetExternalEngineManaged.Execution.AppDomains
         /// <summary>
         /// Sets next row values.
         /// </summary>
-        /// <param name="_outputs">Output arguments to set.</param>
+        /// <param name="outputs">Output arguments to set.</param>
         /// <returns><see langword="true"/> if row has been set.</returns>
-        public bool SetNext(Interop.Argument[] _outputs)
+        public bool SetNext(Interop.Argument[] outputs)
         {
             // Each call advances the user's enumerator inside its own domain.
-            return ResultGeneratorHelper.SetNext(_enumerator, _outputs);
+            return ResultGeneratorHelper.SetNext(_enumerator, outputs);
         }
     }
 }
