@@ -34,11 +34,9 @@ internal static class ArgumentTypeExtensions
     /// </summary>
     public static string ToDefaultSqlType(this Type type)
     {
-        const string max64BaseString = "varchar(100)";
-
         return
             type == typeof(int?) ? "integer" :
-            type == typeof(string) ? max64BaseString :
+            type == typeof(string) ? "varchar(100)" :
             type == typeof(short?) ? "smallint" :
             type == typeof(long?) ? "bigint" :
             type == typeof(DateTime?) ? "timestamp" :
