@@ -1,4 +1,3 @@
-using System.Runtime.CompilerServices;
 using FbNetExternalEngineManaged.Argument;
 using FbNetExternalEngineManaged.Helpers;
 using FbNetExternalEngineManaged.Method;
